@@ -283,7 +283,7 @@ namespace BedHexEditor
             else
                 statusRadix.Text = rm.GetString("StatusHex");
 
-            if (hexEdit.selection.state != Selection.State.nil)
+            if (hexEdit.selection.state != Selection.State.None)
             {
                 if (hexEdit.positionRadix == 10)
                     s = rm.GetString("StatusSelectionDec");
@@ -550,7 +550,7 @@ namespace BedHexEditor
 
         private void About()
         {
-            AboutWindow aboutWindow = new AboutWindow(JaldavikLicense.JaldavikPID.bed, appName, appVersion, appCopyright);
+            AboutWindow aboutWindow = new AboutWindow(JaldavikLicense.JaldavikPID.WinBed, appName, appVersion, appCopyright);
 
             aboutWindow.modules = "hexEditorControl,jaldavik.net";
             aboutWindow.thirdParty = "inno";

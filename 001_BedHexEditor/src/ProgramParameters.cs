@@ -122,7 +122,7 @@ namespace BedHexEditor {
 
             if (editor != null && editor.changeFlag) bits |= AppState.FileChanged;
             if (editor != null) {
-                if (editor.selection.state != Jaldavik.HexEditorTools.Selection.State.INVISIBLE) bits |= AppState.Selection;
+                if (editor.selection.state != Jaldavik.HexEditorTools.Selection.State.None) bits |= AppState.Selection;
                 else bits |= AppState.NoSelection;
             }
 

@@ -39,7 +39,7 @@
        rangeRadix = 16;
 
        // Set default values from editor
-       if (hexEditorControl.selection.state != Selection.State.Nothing)
+       if (hexEditorControl.selection.state != Selection.State.None)
        {
          rangeFrom = hexEditorControl.selection.from;
          rangeTo = hexEditorControl.selection.to;
@@ -261,7 +261,7 @@
      private void HexEditorSelectionChanged(object sender, EventArgs e)
      {
        // A cleared selection keeps the last range, and the boxes are refreshed either way.
-       if (hexEditorControl.selection.state != Selection.State.Nothing)
+       if (hexEditorControl.selection.state != Selection.State.None)
        {
          rangeFrom = hexEditorControl.selection.from;
          rangeTo = hexEditorControl.selection.to;

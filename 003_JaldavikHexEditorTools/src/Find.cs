@@ -49,7 +49,7 @@
        searchOffset = 0;
 
        // Set default position to be start of selection or caret position
-       if (hexEditorControl.selection.state != Selection.State.Nothing)
+       if (hexEditorControl.selection.state != Selection.State.None)
          pos = hexEditorControl.selection.from;
        else
          pos = hexEditorControl.caret.filePos;

@@ -117,10 +117,12 @@ namespace Jaldavik.HexEditorTools
             MouseMove += new MouseEventHandler(MouseMoveHandler);
             MouseUp += new MouseEventHandler(MouseUpHandler);
             MouseWheel += new MouseEventHandler(MouseWheelHandler);
-            ClientSizeChanged += new EventHandler(ControlSizeChanged);
 
             // UpdatePresentation reads content and viewOptions, so both must exist first.
             UpdatePresentation();
+            // Attached only now: ControlSizeChanged divides by pxCharHeight, which the first
+            // UpdatePresentation sets, and its CreateGraphics can already raise ClientSizeChanged.
+            ClientSizeChanged += new EventHandler(ControlSizeChanged);
             RaiseEventTitleFileChanged();
 
             selection = new Selection(this);
@@ -408,6 +410,14 @@ namespace Jaldavik.HexEditorTools
 {
     partial class HexEditorControl
     {
+        // Typed characters belong to the editor. Otherwise Mono hands a letter such as 'b' to the
+        // menu as a mnemonic, and that hex digit never reaches KeyPressedHandler.
+        protected override bool IsInputChar(char charCode)
+        {
+            return true;
+        }
+
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Control combinations go to the base class so host shortcuts such as Cut, Copy and

@@ -66,7 +66,7 @@ namespace Jaldavik.HexEditorTools
 			repeat     = 1;
 
             //Set default position to either begin of current selection or to current cursor/edit position
-            pos = (hexEditorControl.selection.state != Selection.State.Idle)  ? hexEditorControl.selection.from : hexEditorControl.caret.filePos;
+            pos = (hexEditorControl.selection.state != Selection.State.None)  ? hexEditorControl.selection.from : hexEditorControl.caret.filePos;
 
 			//Get suggested values from registry, if existent and of proper type
 			LoadFromRegistry();
@@ -239,7 +239,7 @@ namespace Jaldavik.HexEditorTools
 			{
 				// Position is not saved to the registry. Each time the dialog opens, it starts
 				// from the selection start or the caret.
-				pos = Convert.ToUInt64(editPos.Text, posRadix);
+				pos = System.Convert.ToUInt64(editPos.Text, posRadix);
 			}
 			catch
 			{
@@ -255,7 +255,7 @@ namespace Jaldavik.HexEditorTools
 
 			try
 			{
-				repeat = Convert.ToInt32(editRepeat.Text, 10);
+				repeat = System.Convert.ToInt32(editRepeat.Text, 10);
 			}
 			catch
 			{

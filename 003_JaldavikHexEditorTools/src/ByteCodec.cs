@@ -8,7 +8,7 @@ namespace Jaldavik.HexEditorTools
     /// Static helpers converting between strings and bytes in the encodings named by the code
     /// strings.
     /// </summary>
-    public class Ups
+    public class ByteCodec
     {
         /// <summary>
         /// Convert string to byte[]
