@@ -34,6 +34,14 @@ namespace System.Windows.Forms
             base.OnDrawItem(e);
         }
 
+        protected override void OnEnter(EventArgs e)
+        {
+            // Mono's TabControl reads the selected page here while a focused page is being
+            // removed, before SelectedIndex follows, and throws for an index past the pages left.
+            if (SelectedIndex < TabCount)
+                base.OnEnter(e);
+        }
+
         protected override void OnMouseClick(MouseEventArgs e)
         {
             for (int index = 0; index < TabCount; index++)

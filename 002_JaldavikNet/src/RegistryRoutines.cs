@@ -41,7 +41,7 @@ namespace Jaldavik.Net;
         public static void WriteIntToRegistry(RegistryKey rk, string item, int value)
         {
             // The int is stored as a string value, and ObjectToInt reads it back through ToString.
-            rk.SetValue(item, value, RegistryValueKind.String);
+            rk.SetValue(item, value.ToString(), RegistryValueKind.String);
         }
 
         public static bool ReadBoolFromRegistry(RegistryKey rk, string item, bool defaultValue)
