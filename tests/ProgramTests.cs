@@ -183,9 +183,12 @@ public class ProgramTests
             Assert.Equal("Position: 14", position.Text);
             Assert.Equal("Dateigröße: 20 Bytes", Bed.Item(form, "statusFilesize").Text);
 
+            Bed.Key(editor, Keys.Back);
+            Assert.Equal("Dateigröße: 19 Bytes", Bed.Item(form, "statusFilesize").Text);
+
             radix.PerformClick();
             Assert.Equal("Dezimal", radix.Text);
-            Assert.Equal("Position: 20", position.Text);
+            Assert.Equal("Position: 19", position.Text);
             editor.selection.Set(Selection.State.Active, 12, 3);
             Assert.Equal("Auswahl: 3 - 12", position.Text);
             using (new Bed.Answer(DialogResult.No)) form.PerformAction("CloseAllTabs");

@@ -11,6 +11,7 @@ namespace BedHexEditor {
             hexEditorControl.selectionChanged += SelectionChanged;
             hexEditorControl.titleFileChanged += TitleFileChanged;
             hexEditorControl.contentChanged += ContentChanged;
+            hexEditorControl.contentLengthChanged += ContentLengthChanged;
             Controls.Add(hexEditorControl);
             hexEditorControl.Show();
             // Called once by hand so a new tab shows its title and tooltip before the editor
@@ -32,6 +33,10 @@ namespace BedHexEditor {
         /// Edits, caret moves and selection changes all refresh the main window.
         /// </summary>
         private void ContentChanged(object sender, ContentEventArgs e) {
+            MainForm.mainForm.UpdateUserInterface();
+        }
+
+        private void ContentLengthChanged(object sender, System.EventArgs e) {
             MainForm.mainForm.UpdateUserInterface();
         }
 

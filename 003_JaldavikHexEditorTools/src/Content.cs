@@ -257,9 +257,18 @@ namespace Jaldavik.HexEditorTools
 			RaiseEventLengthChanged();
 		}
 		
-		public long FindPattern(ulong pos, byte[] pattern)
+		public long FindPattern(ulong pos, byte[] pattern, bool backward = false)
 		{
-			// Naive scan from pos; returns -1 when no full match fits before length.
+			// Naive scan from pos, toward the file start when backward; returns -1 when no full
+			// match fits before length.
+			if(backward) {
+				for(long start = (long)pos; start >= 0; start--) {
+					if((ulong)start + (ulong)pattern.Length <= length && DoesPatternMatch((ulong)start, pattern)) {
+						return start;
+					}
+				}
+				return -1;
+			}
 			while(pos + (ulong)pattern.Length <= length) {
 				if(DoesPatternMatch(pos, pattern)) {
 					return (long)pos;

@@ -281,13 +281,13 @@
      {
        byte[] pattern = ByteCodec.StringToByteArray(searchItem, searchCode);
        // After a hit, searchOffset is 1, so repeated clicks step past the last match. For example,
-       // a hit at 0x20 makes the next search start at 0x21.
-       UInt64 searchPos = pos + searchOffset;
-       Int64 hit = hexEditorControl.FindPattern(searchPos, pattern);
+       // a hit at 0x20 makes the next search start at 0x21, or at 0x1F when searching backward.
+       UInt64 searchPos = backward ? pos - searchOffset : pos + searchOffset;
+       Int64 hit = hexEditorControl.FindPattern(searchPos, pattern, backward);
        // A negative result means no match. With round robin on, the search is retried once from
-       // offset 0.
+       // the start of the file, or from its end when searching backward.
        if (hit < 0 && roundRobin == true)
-         hit = hexEditorControl.FindPattern(0, pattern);   // retry from start of file
+         hit = hexEditorControl.FindPattern(backward ? hexEditorControl.fileSize : 0, pattern, backward);
 
        if (hit < 0)
        {
@@ -299,12 +299,12 @@
        // The next click starts one byte past this hit instead of finding it again.
        searchOffset = 1;
        pos = (UInt64)hit;
-       // The selection below runs from pos to pos plus the pattern length. For example, a 3-byte
-       // pattern found at 0x20 gives 0x20 to 0x23.
+       // The selection below covers exactly the found bytes; its end is inclusive. For example, a
+       // 3-byte pattern found at 0x20 gives 0x20 to 0x22.
        SetPosEditControl(pos);
 
        // Select text found
-       hexEditorControl.selection.Set(Selection.State.Active, pos, pos + (UInt32)pattern.Length, Selection.Options.None);
+       hexEditorControl.selection.Set(Selection.State.Active, pos, pos + (UInt32)pattern.Length - 1, Selection.Options.None);
        // Make sure it's visible
        hexEditorControl.ScrollPosVisible(pos);
      }

@@ -968,9 +968,9 @@ namespace Jaldavik.HexEditorTools
         }
 
 
-        public Int64 FindPattern(UInt64 pos, byte[] pattern)
+        public Int64 FindPattern(UInt64 pos, byte[] pattern, bool backward = false)
         {
-            return content.FindPattern(pos, pattern);
+            return content.FindPattern(pos, pattern, backward);
         }
 
 

@@ -1,0 +1,130 @@
+using System.Linq;
+using System.Windows.Forms;
+using Jaldavik.HexEditorTools;
+using Microsoft.Win32;
+using Xunit;
+
+public class DialogTests
+{
+    static HexEditorControl Editor(params byte[] bytes)
+    {
+        HexEditorControl editor = new HexEditorControl(null, Bed.FreshKey(), "test");
+        editor.InsertPattern(0, bytes);
+        return editor;
+    }
+
+    static T Open<T>(HexEditorControl editor, string action) where T : Form
+    {
+        editor.PerformAction(action);
+        return Application.OpenForms.OfType<T>().Last();
+    }
+
+    [Fact]
+    public void FillWritesThePatternOverTheSelection()
+    {
+        HexEditorControl editor = Editor(new byte[8]);
+        editor.selection.Set(Selection.State.Active, 5, 2);
+        using (Fill fill = Open<Fill>(editor, "Fill"))
+        {
+            Assert.Equal("5", Bed.Field<TextBox>(fill, "editRangeTo").Text);
+            Bed.Field<RadioButton>(fill, "radioFillISO8859").Checked = true;
+            Bed.Field<TextBox>(fill, "editFillItem").Text = "ab";
+            Assert.Equal("61 62", Bed.Field<TextBox>(fill, "editPattern").Text);
+            Bed.Field<Button>(fill, "buttonFill").PerformClick();
+        }
+        Bed.AssertContent(editor, 0, 0, (byte)'a', (byte)'b', (byte)'a', (byte)'b', 0, 0);
+    }
+
+    [Fact]
+    public void InsertPutsThePatternRepeatedAtThePosition()
+    {
+        HexEditorControl editor = Editor(9, 9);
+        using (Insert insert = Open<Insert>(editor, "Insert"))
+        {
+            Bed.Field<TextBox>(insert, "editInsertItem").Text = "01 02";
+            Bed.Field<TextBox>(insert, "editRepeat").Text = "3";
+            Bed.Field<TextBox>(insert, "editPos").Text = "1";
+            Bed.Field<Button>(insert, "buttonInsert").PerformClick();
+        }
+        Bed.AssertContent(editor, 9, 1, 2, 1, 2, 1, 2, 9);
+    }
+
+    [Fact]
+    public void FindSelectsTheHitForwardAndBackwardAndSaysNotFound()
+    {
+        HexEditorControl editor = Editor(1, 2, 3, 0, 1, 2, 3, 0);
+        using (Find find = Open<Find>(editor, "Find"))
+        {
+            Bed.Field<TextBox>(find, "editSearchItem").Text = "01 02 03";
+            Button search = Bed.Field<Button>(find, "buttonSearch");
+            search.PerformClick();
+            Assert.Equal(0UL, editor.selection.from);
+            Assert.Equal(2UL, editor.selection.to);
+            search.PerformClick();
+            Assert.Equal(4UL, editor.selection.from);
+            Assert.Equal(6UL, editor.selection.to);
+
+            Bed.Field<CheckBox>(find, "cbBackward").Checked = true;
+            search.PerformClick();
+            Assert.Equal(0UL, editor.selection.from);
+            using (Bed.Answer answer = new Bed.Answer(DialogResult.OK))
+            {
+                search.PerformClick();
+                Assert.Equal(1, answer.count);
+            }
+            Bed.Field<CheckBox>(find, "cbRoundRobin").Checked = true;
+            search.PerformClick();
+            Assert.Equal(4UL, editor.selection.from);
+            Assert.True(Bed.Field<RegistryKey>(find, "regKey").GetValue("Backward").ToString() == "true");
+        }
+    }
+
+    [Fact]
+    public void ViewOptionsChangeAtOnceAndAreKept()
+    {
+        HexEditorControl editor = Editor(1);
+        using (EditViewOptions dialog = new EditViewOptions(editor.viewOptions))
+        {
+            dialog.Show();
+            Bed.Field<RadioButton>(dialog, "radio_BytesPerRow_8").Checked = true;
+            Bed.Field<RadioButton>(dialog, "radio_RowsPerBlock_4").Checked = true;
+            Bed.Field<RadioButton>(dialog, "radio_PosDec").Checked = true;
+            Assert.Equal(8, editor.viewOptions.bytesPerRow);
+            Assert.Equal(10, editor.positionRadix);
+            ViewOptions restarted = new ViewOptions(editor.regKey);
+            Assert.Equal(8, restarted.bytesPerRow);
+            Assert.Equal(4, restarted.rowsPerBlock);
+
+            Bed.Field<Button>(dialog, "button_Standard").PerformClick();
+            Assert.Equal(16, editor.viewOptions.bytesPerRow);
+            Assert.Equal(8, editor.viewOptions.rowsPerBlock);
+            Assert.Equal(16, editor.positionRadix);
+        }
+    }
+
+    [Fact]
+    public void ContentFillRepeatsCutsShortAndSwapsTheRange()
+    {
+        HexEditorControl editor = Editor(new byte[6]);
+        editor.FillPattern(4, 0, new byte[] { 0xAB, 0xCD });
+        Bed.AssertContent(editor, 0xAB, 0xCD, 0xAB, 0xCD, 0xAB, 0);
+        editor.FillPattern(7, 8, new byte[] { 1 });
+        Bed.AssertContent(editor, 0xAB, 0xCD, 0xAB, 0xCD, 0xAB, 0, 0, 1, 1);
+    }
+
+    [Fact]
+    public void ContentInsertsAndFindsPatterns()
+    {
+        HexEditorControl editor = Editor(1, 4);
+        editor.InsertPattern(1, new byte[] { 2, 3 });
+        Bed.AssertContent(editor, 1, 2, 3, 4);
+        editor.InsertPattern(4, new byte[] { 2, 3 });
+        Assert.Equal(1, editor.FindPattern(0, new byte[] { 2, 3 }));
+        Assert.Equal(4, editor.FindPattern(2, new byte[] { 2, 3 }));
+        Assert.Equal(1, editor.FindPattern(3, new byte[] { 2, 3 }, true));
+        Assert.Equal(4, editor.FindPattern(100, new byte[] { 2, 3 }, true));
+        Assert.Equal(-1, editor.FindPattern(0, new byte[] { 3, 2 }));
+        Assert.Equal(0, editor.FindPattern(0, new byte[] { 1, 2 }, true));
+        Assert.Equal(-1, editor.FindPattern(5, new byte[] { 3, 4, 2, 3, 9 }, true));
+    }
+}
