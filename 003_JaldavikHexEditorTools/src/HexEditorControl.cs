@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using System.Drawing.Printing;
 using Microsoft.Win32;
 using System.Resources;
 using System.Reflection;
@@ -164,6 +165,9 @@ namespace Jaldavik.HexEditorTools
                     break;
                 case "SaveAs":
                     SaveAs();
+                    break;
+                case "Print":
+                    Print();
                     break;
                 case "EditViewOptions":
                     viewOptions.Edit();
@@ -338,6 +342,42 @@ namespace Jaldavik.HexEditorTools
 
 
         // Partial class HexEditorControl implements commands. 
+
+        void Print()
+        {
+            PrintDocument document = new PrintDocument();
+            document.DocumentName = String.IsNullOrWhiteSpace(titleFile) ? rm.GetString("FileUntitled") : titleFile;
+            PrintDialog dialog = new PrintDialog();
+            dialog.Document = document;
+            if (dialog.ShowDialog() != System.Windows.Forms.DialogResult.OK) { return; }
+
+            // Rows as the view shows them: position in the current radix, hex bytes, text. Each
+            // page takes as many rows as fit between its margins.
+            ulong pos = 0;
+            document.PrintPage += (sender, e) =>
+            {
+                // Margins are in hundredths of an inch, but Mono's printer graphics draw in points
+                // whatever PageUnit says.
+                if (Type.GetType("Mono.Runtime") != null) { e.Graphics.ScaleTransform(0.72f, 0.72f); }
+                float y = e.MarginBounds.Top;
+                while (pos < content.length && y + font.GetHeight(e.Graphics) <= e.MarginBounds.Bottom)
+                {
+                    string hex = "", text = "";
+                    for (ulong i = pos; i < pos + (ulong)viewOptions.bytesPerRow && i < content.length; i++)
+                    {
+                        hex += content.GetByteHexFormatted(i);
+                        text += content.GetByteAnsiFormatted(i);
+                    }
+                    string row = String.Format(positionFormat, pos) + "  " + hex.PadRight(viewOptions.bytesPerRow * 3) + " " + text;
+                    e.Graphics.DrawString(row, font, Brushes.Black, e.MarginBounds.Left, y);
+                    y += font.GetHeight(e.Graphics);
+                    pos += (ulong)viewOptions.bytesPerRow;
+                }
+                e.HasMorePages = pos < content.length;
+            };
+            document.Print();
+        }
+
 
         void Fill()
         {
