@@ -128,3 +128,18 @@ public class DialogTests
         Assert.Equal(-1, editor.FindPattern(5, new byte[] { 3, 4, 2, 3, 9 }, true));
     }
 }
+
+public class BoxTests
+{
+    [Fact]
+    public void BoxShowsMessagesAndReturnsTheAnswer()
+    {
+        using (Bed.Answer answer = new Bed.Answer(DialogResult.Cancel))
+        {
+            Assert.Equal(DialogResult.Cancel, Box.AskSaveQuestion("file"));
+            Box.ErrorBox(new System.IO.FileNotFoundException("missing", "file"));
+            Box.InfoBox("{0} bytes", 3);
+            Assert.Equal(3, answer.count);
+        }
+    }
+}
