@@ -360,7 +360,8 @@ namespace Jaldavik.HexEditorTools
                 // whatever PageUnit says.
                 if (Type.GetType("Mono.Runtime") != null) { e.Graphics.ScaleTransform(0.72f, 0.72f); }
                 float y = e.MarginBounds.Top;
-                while (pos < content.length && y + font.GetHeight(e.Graphics) <= e.MarginBounds.Bottom)
+                float rowHeight = font.GetHeight(e.Graphics);
+                while (pos < content.length && y + rowHeight <= e.MarginBounds.Bottom)
                 {
                     string hex = "", text = "";
                     for (ulong i = pos; i < pos + (ulong)viewOptions.bytesPerRow && i < content.length; i++)
@@ -370,7 +371,7 @@ namespace Jaldavik.HexEditorTools
                     }
                     string row = String.Format(positionFormat, pos) + "  " + hex.PadRight(viewOptions.bytesPerRow * 3) + " " + text;
                     e.Graphics.DrawString(row, font, Brushes.Black, e.MarginBounds.Left, y);
-                    y += font.GetHeight(e.Graphics);
+                    y += rowHeight;
                     pos += (ulong)viewOptions.bytesPerRow;
                 }
                 e.HasMorePages = pos < content.length;
