@@ -357,8 +357,9 @@ namespace Jaldavik.HexEditorTools
             document.PrintPage += (sender, e) =>
             {
                 // Margins are in hundredths of an inch, but Mono's printer graphics draw in points
-                // whatever PageUnit says.
-                if (Type.GetType("Mono.Runtime") != null) { e.Graphics.ScaleTransform(0.72f, 0.72f); }
+                // whatever PageUnit says. Mono hands the same graphics to every page, so the scale
+                // is set, not multiplied.
+                if (Type.GetType("Mono.Runtime") != null) { e.Graphics.ResetTransform(); e.Graphics.ScaleTransform(0.72f, 0.72f); }
                 float y = e.MarginBounds.Top;
                 float rowHeight = font.GetHeight(e.Graphics);
                 while (pos < content.length && y + rowHeight <= e.MarginBounds.Bottom)
