@@ -1,4 +1,6 @@
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Jaldavik.HexEditorTools;
 using Microsoft.Win32;
@@ -77,6 +79,45 @@ public class DialogTests
             Assert.Equal(4UL, editor.selection.from);
             Assert.True(Bed.Field<RegistryKey>(find, "regKey").GetValue("Backward").ToString() == "true");
         }
+    }
+
+    [Fact]
+    public void FindStartsAtATypedPosition()
+    {
+        HexEditorControl editor = Editor(System.Text.Encoding.ASCII.GetBytes("....Hi......Hi.."));
+        using (Find find = Open<Find>(editor, "Find"))
+        {
+            Bed.Field<RadioButton>(find, "radioFindISO8859").Checked = true;
+            Bed.Field<TextBox>(find, "editSearchItem").Text = "Hi";
+            TextBox position = Bed.Field<TextBox>(find, "editPos");
+            position.Text = "0";
+            Bed.Field<Button>(find, "buttonSearch").PerformClick();
+            Assert.Equal(4UL, editor.selection.from);
+            position.Text = "C";
+            using (new Bed.Answer(DialogResult.OK))
+                Bed.Field<Button>(find, "buttonSearch").PerformClick();
+            Assert.Equal(12UL, editor.selection.from);
+        }
+    }
+
+    [Fact]
+    public void HorizontalScrollShiftsThePaintedRows()
+    {
+        HexEditorControl editor = Editor(System.Text.Encoding.ASCII.GetBytes("0123456789ABCDEF"));
+        editor.Size = new Size(300, 100);
+        Bitmap Paint(int scroll)
+        {
+            Bed.Field<HScrollBar>(editor, "hbar").Value = scroll;
+            Bitmap bitmap = new Bitmap(300, 100);
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+                typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { new PaintEventArgs(graphics, new Rectangle(0, 0, 300, 100)) });
+            return bitmap;
+        }
+        Bitmap still = Paint(0), scrolled = Paint(40);
+        int y = editor.viewOptions.pxTopPadding + Bed.Field<int>(editor, "pxCharHeight") / 2;
+        Assert.Contains(Enumerable.Range(0, 260), x => still.GetPixel(x + 40, y) != still.GetPixel(0, 0));
+        foreach (int x in Enumerable.Range(0, 260))
+            Assert.Equal(still.GetPixel(x + 40, y), scrolled.GetPixel(x, y));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BedHexEditor;
 using Jaldavik.HexEditorTools;
@@ -191,6 +192,47 @@ public class ProgramTests
             Assert.Equal("Position: 19", position.Text);
             editor.selection.Set(Selection.State.Active, 12, 3);
             Assert.Equal("Auswahl: 3 - 12", position.Text);
+            using (new Bed.Answer(DialogResult.No)) form.PerformAction("CloseAllTabs");
+        }
+    }
+
+    [Fact]
+    public void ClickPlacesTheCaretAndTheStatusBarFollows()
+    {
+        using (MainForm form = Bed.Start())
+        {
+            form.PerformAction("New");
+            HexEditorControl editor = Bed.Editor(form);
+            for (int i = 0; i < 20; i++) Bed.Type(editor, "00");
+            // Row 1, byte 3: position 0x13.
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, Bed.Field<int>(editor, "xHexStart") + Bed.Field<int>(editor, "pxCharWidth") * 9 + 1,
+                editor.viewOptions.pxTopPadding + Bed.Field<int>(editor, "pxCharHeight") + 1, 0);
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { click });
+            Assert.Equal(0x13UL, editor.caret.filePos);
+            Assert.Equal("Position: 13", Bed.Item(form, "statusPosition").Text);
+            using (new Bed.Answer(DialogResult.No)) form.PerformAction("CloseAllTabs");
+        }
+    }
+
+    [Fact]
+    public void CutAndTruncateLeaveZerosWhenTypingPastTheNewEnd()
+    {
+        using (MainForm form = Bed.Start())
+        {
+            form.PerformAction("New");
+            HexEditorControl editor = Bed.Editor(form);
+            Bed.Type(editor, "4142434445");
+            editor.selection.Set(Selection.State.Active, 3, 4);
+            Bed.Item(form, "cutToolStripMenuItem").PerformClick();
+            Bed.Type(editor, "ab");
+            Bed.AssertContent(editor, 0x41, 0x42, 0x43, 0, 0, 0xAB);
+
+            editor.caret.SetPosition(2);
+            using (new Bed.Answer(DialogResult.Yes)) form.PerformAction("Truncate");
+            editor.caret.SetPosition(4);
+            Bed.Type(editor, "cd");
+            Bed.AssertContent(editor, 0x41, 0x42, 0, 0, 0xCD);
             using (new Bed.Answer(DialogResult.No)) form.PerformAction("CloseAllTabs");
         }
     }

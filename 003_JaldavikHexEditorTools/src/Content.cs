@@ -87,7 +87,8 @@ namespace Jaldavik.HexEditorTools
 				Array.Resize(ref bytes, (int)newBufferSize);
 				size = newBufferSize;
 			}
-			// Writing past the end extends the data; the gap stays zero-filled from the resize.
+			// Writing past the end extends the data; the gap is zero, as Delete and Truncate clear
+			// what they remove.
 			if(pos >= length) {
 				length = pos+1;
 				RaiseEventLengthChanged();
@@ -208,6 +209,8 @@ namespace Jaldavik.HexEditorTools
 			ulong length2 = length - (pos + count);
 			Buffer.BlockCopy(bytes, (int)(pos+count), bytes, (int)pos, (int)length2);
 			length -= count;
+			// The gap past the end must stay zero for SetByte, SetBytes and Fill.
+			Array.Clear(bytes, (int)length, (int)count);
 			changeFlag = true;
 			RaiseEventLengthChanged();
 		}
@@ -252,6 +255,7 @@ namespace Jaldavik.HexEditorTools
 			if(pos > length) {
 				return;
 			}
+			Array.Clear(bytes, (int)pos, (int)(length-pos));
 			length = pos;
 			changeFlag = true;
 			RaiseEventLengthChanged();

@@ -218,6 +218,8 @@
        // Empty, unparsable or overflowing text yields 0.
        try { pos = Convert.ToUInt64(editPos.Text, posRadix); }
        catch { pos = 0; }
+       // A typed position is where the next search starts, not one past it.
+       searchOffset = 0;
      }
 
 

@@ -698,6 +698,7 @@ namespace Jaldavik.HexEditorTools
                 caret.SetPosition(ms.filePos);
                 // Clicks in the position column put the caret in the hex area.
                 caret.SetArea(ms.area == MouseState.Area.ansi ? Caret.Area.ansi : Caret.Area.hex);
+                RaiseEventPositionChanged();
                 Invalidate();
             }
             else
@@ -815,6 +816,8 @@ namespace Jaldavik.HexEditorTools
 
             Rectangle rr = e.ClipRectangle;
             e.Graphics.FillRectangle(bgrBrush, rr.Left, rr.Top, rr.Width, rr.Height);
+            // Rows are painted at document x, shifted by the horizontal scroll as in GetMouseState.
+            e.Graphics.TranslateTransform(-viewOrigin.X, 0);
 
             // Partly visible rows at the top and bottom of the clip are painted too.
             int row = ClientPxToDocRow(rr.Top);
