@@ -42,6 +42,35 @@ namespace System.Windows.Forms
                 base.OnEnter(e);
         }
 
+        protected override Control.ControlCollection CreateControlsInstance()
+        {
+            return new PageCollection(this);
+        }
+
+        // Mono keeps SelectedIndex when the selected page is removed and is not the last one, and
+        // leaves the page that now has that index hidden. The real control shows that page and
+        // reports the change.
+        class PageCollection : ControlCollection
+        {
+            readonly CustomTabControl owner;
+
+            public PageCollection(CustomTabControl owner) : base(owner)
+            {
+                this.owner = owner;
+            }
+
+            public override void Remove(Control value)
+            {
+                bool handOver = value == owner.SelectedTab && owner.SelectedIndex < Count - 1;
+                base.Remove(value);
+                if (handOver)
+                {
+                    ((Control)owner.SelectedTab).Visible = true;
+                    owner.OnSelectedIndexChanged(EventArgs.Empty);
+                }
+            }
+        }
+
         protected override void OnMouseClick(MouseEventArgs e)
         {
             for (int index = 0; index < TabCount; index++)

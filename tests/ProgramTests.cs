@@ -258,6 +258,22 @@ public class ProgramTests
     }
 
     [Fact]
+    public void ClosingTheSelectedTabShowsTheNextOne()
+    {
+        string file = Path.GetTempFileName();
+        File.WriteAllBytes(file, new byte[7]);
+        using (MainForm form = Bed.Start())
+        {
+            form.PerformAction("New");
+            form.tabControl.TabPages.Add(new TabPageHexEditor(file));
+            form.tabControl.SelectedIndex = 0;
+            form.PerformAction("CloseActiveTab");
+            Assert.True(form.tabControl.TabPages[0].Visible);
+            Assert.Equal("Dateigröße: 7 Bytes", Bed.Item(form, "statusFilesize").Text);
+        }
+    }
+
+    [Fact]
     public void CloseAllButActiveKeepsTheSelectedTab()
     {
         using (MainForm form = Bed.Start())
