@@ -64,7 +64,13 @@ static class Bed
     public static void ToolbarClick(MainForm form, string name)
     {
         ToolStripItem item = Item(form, name);
-        typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item.Owner, new object[] { new ToolStripItemClickedEventArgs(item) });
+        On(item.Owner, "OnItemClicked", new ToolStripItemClickedEventArgs(item));
+    }
+
+    /// <summary>A control's protected event method, such as OnPaint, called as Windows Forms calls it.</summary>
+    public static void On(Control control, string handler, EventArgs e)
+    {
+        control.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
     }
 
     public static T Field<T>(object owner, string name)
@@ -75,9 +81,8 @@ static class Bed
     /// <summary>Characters as KeyPress delivers them.</summary>
     public static void Type(HexEditorControl editor, string chars)
     {
-        MethodInfo onKeyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
         foreach (char c in chars)
-            onKeyPress.Invoke(editor, new object[] { new KeyPressEventArgs(c) });
+            On(editor, "OnKeyPress", new KeyPressEventArgs(c));
     }
 
     /// <summary>A command key as ProcessCmdKey gets it.</summary>

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Jaldavik.HexEditorTools;
 using Microsoft.Win32;
@@ -110,7 +109,7 @@ public class DialogTests
             Bed.Field<HScrollBar>(editor, "hbar").Value = scroll;
             Bitmap bitmap = new Bitmap(300, 100);
             using (Graphics graphics = Graphics.FromImage(bitmap))
-                typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { new PaintEventArgs(graphics, new Rectangle(0, 0, 300, 100)) });
+                Bed.On(editor, "OnPaint", new PaintEventArgs(graphics, new Rectangle(0, 0, 300, 100)));
             return bitmap;
         }
         Bitmap still = Paint(0), scrolled = Paint(40);

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BedHexEditor;
 using Jaldavik.HexEditorTools;
@@ -208,7 +207,7 @@ public class ProgramTests
             MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, Bed.Field<int>(editor, "xHexStart") + Bed.Field<int>(editor, "pxCharWidth") * 9 + 1,
                 editor.viewOptions.pxTopPadding + Bed.Field<int>(editor, "pxCharHeight") + 1, 0);
             foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
-                typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { click });
+                Bed.On(editor, handler, click);
             Assert.Equal(0x13UL, editor.caret.filePos);
             Assert.Equal("Position: 13", Bed.Item(form, "statusPosition").Text);
             using (new Bed.Answer(DialogResult.No)) form.PerformAction("CloseAllTabs");
