@@ -52,15 +52,13 @@ namespace System.Windows.Forms
         // reports the change.
         class PageCollection : ControlCollection
         {
-            readonly CustomTabControl owner;
-
             public PageCollection(CustomTabControl owner) : base(owner)
             {
-                this.owner = owner;
             }
 
             public override void Remove(Control value)
             {
+                CustomTabControl owner = (CustomTabControl)Owner;
                 bool handOver = value == owner.SelectedTab && owner.SelectedIndex < Count - 1;
                 base.Remove(value);
                 if (handOver)
