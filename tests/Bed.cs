@@ -99,23 +99,23 @@ static class Bed
     }
 
     /// <summary>
-    /// Answers every modal message box or dialog with the given result until disposed, and
-    /// counts them.
+    /// Answers the modal message boxes or dialogs in turn with the given results, the last one
+    /// for all that follow, until disposed, and counts them.
     /// </summary>
     public class Answer : IDisposable
     {
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         public int count;
 
-        public Answer(DialogResult result)
+        public Answer(params DialogResult[] results)
         {
             timer.Tick += (sender, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     if (form.Modal)
                     {
+                        form.DialogResult = results[Math.Min(count, results.Length - 1)];
                         count++;
-                        form.DialogResult = result;
                     }
             };
             timer.Start();

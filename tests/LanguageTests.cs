@@ -29,7 +29,7 @@ public class LanguageTests
     }
 
     [Fact]
-    public void LanguageChoiceIsStoredWhenTheRestartIsDeclined()
+    public void LanguageChoiceIsStoredWhenTheRestartIsDeclinedOrCancelled()
     {
         RegistryKey key = Bed.FreshKey();
         using (MainForm form = Bed.Start(key))
@@ -40,6 +40,17 @@ public class LanguageTests
                 Assert.Equal(1, answer.count);
             }
             Assert.Equal("en-GB", RegistryRoutines.ReadStringFromRegistry(key.CreateSubKey("Language"), "AppLanguage", ""));
+
+            // Yes to the restart, then Cancel to saving a changed tab: the program and the tab stay.
+            form.PerformAction("New");
+            Bed.Type(Bed.Editor(form), "41");
+            using (Bed.Answer answer = new Bed.Answer(DialogResult.Yes, DialogResult.Cancel))
+            {
+                form.PerformAction("AppLanguageGerman");
+                Assert.Equal(2, answer.count);
+            }
+            Assert.Equal(1, form.tabControl.TabCount);
+            using (new Bed.Answer(DialogResult.No)) form.PerformAction("CloseAllTabs");
         }
     }
 

@@ -383,7 +383,9 @@ namespace BedHexEditor
             DialogResult answer = QuestBox(rm.GetString("QuestRestartAfterLanguageChange"));
             Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(language);
             RegistryRoutines.WriteStringToRegistry(Program.regKeyLanguage, "AppLanguage", language);
-            if (answer == DialogResult.Yes)
+            // The tabs are closed first, each changed one asking to save. A cancel keeps the tabs
+            // still open and this process, and no restart takes place.
+            if (answer == DialogResult.Yes && CloseAllTabs())
             {
                 Application.Restart();
                 // Ends this process right away once Restart has started the new instance.
@@ -402,7 +404,7 @@ namespace BedHexEditor
 
         private void OpenHexEditor()
         {
-            OpenFileDialog dlg = new OpenFileDialog();
+            using OpenFileDialog dlg = new OpenFileDialog();
 
             // Prefills the dialog with the last opened file, or an empty name.
             dlg.FileName = regKeyLastUsed.GetValue("File", "").ToString();
