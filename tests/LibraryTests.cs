@@ -122,6 +122,10 @@ public class LibraryTests
 
         Assert.StartsWith("GET /page HTTP/1.1\r\nHost: 127.0.0.1\r\n", request);
         Assert.Equal("HTTP/1.1 200 OK\r\nConnection: close\r\n\r\nhello", File.ReadAllText(file));
+
+        // An address that refuses is passed over; with none left the file stays empty.
+        Http.SocketSendReceive("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, "/page", file);
+        Assert.Equal(0, new FileInfo(file).Length);
     }
 
     [Fact]

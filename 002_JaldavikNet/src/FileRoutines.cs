@@ -24,9 +24,9 @@ namespace Jaldavik.Net;
         {
             try
             {
-                // FileMode.Create overwrites an existing file. If Write throws, the stream is not
-                // closed on the error path.
-                FileStream stream = new FileStream(filename, FileMode.Create, FileAccess.Write);
+                // FileMode.Create overwrites an existing file. If Write throws, the stream is still
+                // closed before the error handling.
+                using FileStream stream = new FileStream(filename, FileMode.Create, FileAccess.Write);
 
                 stream.Write(arr, 0, arr.Length);
                 stream.Close();

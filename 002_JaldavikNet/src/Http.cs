@@ -22,10 +22,9 @@ namespace Jaldavik.Net;
 
         public static void SocketSendReceive(string server, int port, string location, string destFile)
         {
-            Socket socket = null;
             // The file is created before the connection, so it is truncated, or left empty, even
             // when connecting fails.
-            FileStream fs = new FileStream(destFile, FileMode.Create, FileAccess.Write);
+            using FileStream fs = new FileStream(destFile, FileMode.Create, FileAccess.Write);
             // The request uses plain HTTP/1.1 with Connection: Close, so the server closes the
             // stream after sending and that close ends the read loop. The saved file includes the
             // status line and headers.
@@ -38,7 +37,8 @@ namespace Jaldavik.Net;
             Byte[] bytesReceived = new Byte[4096];
 
             //// Create a socket connection with the specified server and port.
-            socket = ConnectSocket(server, port);
+            // Both the socket and the file are released when a send or receive throws.
+            using Socket socket = ConnectSocket(server, port);
             if (socket == null)
             {
                 fs.Close();
@@ -91,8 +91,17 @@ namespace Jaldavik.Net;
                 //// Creates the Socket to connect to server.
                 Socket tempSocket = new Socket(ipe.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 
-                // Connect to the remote host
-                tempSocket.Connect(ipe);
+                // Connect to the remote host; an address that refuses or can't be reached is
+                // released, and the next one is tried.
+                try
+                {
+                    tempSocket.Connect(ipe);
+                }
+                catch (SocketException)
+                {
+                    tempSocket.Close();
+                    continue;
+                }
 
                 // Make sure the connection is made, if everything is good, break and return such socket
                 if (tempSocket.Connected)
