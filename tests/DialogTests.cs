@@ -146,8 +146,12 @@ public class DialogTests
     public void ContentFillRepeatsCutsShortAndSwapsTheRange()
     {
         HexEditorControl editor = Editor(new byte[6]);
+        ContentEventArgs changed = null;
+        editor.contentChanged += (sender, e) => changed = e;
         editor.FillPattern(4, 0, new byte[] { 0xAB, 0xCD });
         Bed.AssertContent(editor, 0xAB, 0xCD, 0xAB, 0xCD, 0xAB, 0);
+        Assert.Equal(0UL, changed.from);
+        Assert.Equal(4UL, changed.to);
         editor.FillPattern(7, 8, new byte[] { 1 });
         Bed.AssertContent(editor, 0xAB, 0xCD, 0xAB, 0xCD, 0xAB, 0, 0, 1, 1);
     }
@@ -166,6 +170,9 @@ public class DialogTests
         Assert.Equal(-1, editor.FindPattern(0, new byte[] { 3, 2 }));
         Assert.Equal(0, editor.FindPattern(0, new byte[] { 1, 2 }, true));
         Assert.Equal(-1, editor.FindPattern(5, new byte[] { 3, 4, 2, 3, 9 }, true));
+        // Past the end, the gap up to the position is zero, as when writing there.
+        editor.InsertPattern(8, new byte[] { 5 });
+        Bed.AssertContent(editor, 1, 2, 3, 4, 2, 3, 0, 0, 5);
     }
 }
 

@@ -167,6 +167,13 @@ public class EditorRulesTests
         Assert.Equal(0, options.DocRowToFilePos(17));
         options.ToggleRadix();
         Assert.Equal(10, options.positionRadix);
+
+        // Rows per block 0, as stored, shows no separators.
+        RegistryKey key = Bed.FreshKey();
+        RegistryRoutines.WriteIntToRegistry(key.CreateSubKey("ViewOptions"), "RowsPerBlock", 0);
+        HexEditorControl editor = new HexEditorControl(null, key, "test");
+        Assert.Equal(160, editor.viewOptions.DocRowToFilePos(10));
+        Assert.Equal(10, editor.viewOptions.FilePosToDocRow(160));
     }
 
     [Fact]

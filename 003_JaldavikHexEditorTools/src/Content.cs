@@ -43,11 +43,12 @@ namespace Jaldavik.HexEditorTools
 			
 			if(file != null) {
 				// vorhandene Datei
-				FileStream fs = File.Open(file, FileMode.Open, FileAccess.Read, FileShare.None);
+				using FileStream fs = File.Open(file, FileMode.Open, FileAccess.Read, FileShare.None);
 				length = (ulong)fs.Length;
 				size = length + bufferReserve;
 				bytes = new byte[size];
-				// Convert.ToInt32 throws for files of 2 GB or more, before any reading starts.
+				// Convert.ToInt32 throws for files of 2 GB or more, before any reading starts; the
+				// file is closed either way.
 				fs.Read(bytes, 0, Convert.ToInt32(length));
 				fs.Close();
 			}
@@ -62,7 +63,7 @@ namespace Jaldavik.HexEditorTools
 			// until the final swap.
 			string tFile = file + ".tmp";
 	  		File.Delete(tFile);
-			FileStream fs = File.Open(tFile, FileMode.Create, FileAccess.Write, FileShare.None);
+			using FileStream fs = File.Open(tFile, FileMode.Create, FileAccess.Write, FileShare.None);
 			fs.Write(bytes, 0, Convert.ToInt32(length));
 			fs.Close();
 			File.Delete(file);
@@ -144,6 +145,8 @@ namespace Jaldavik.HexEditorTools
 				to = from;
 				from = temp;
 			}
+			// The loop below advances from, so the event gets the start of the range kept here.
+			ulong start = from;
 			
 			if(to >= size) {  
 				ulong newBufferSize = to + bufferReserve;
@@ -164,13 +167,14 @@ namespace Jaldavik.HexEditorTools
 			}
 			
 			changeFlag = true;
-			RaiseEventContentChanged(from, to);
+			RaiseEventContentChanged(start, to);
 		}
 		
 		
 		public void Insert(ulong pos, ulong count)
 		{
-			ulong newLen = length + count;
+			// A position past the end first extends the data to it with the zero gap.
+			ulong newLen = Math.Max(length, pos) + count;
 			if(count == 0) {
 				return;
 			}
@@ -189,7 +193,7 @@ namespace Jaldavik.HexEditorTools
 			for(ulong i=0; i<count; i++) {
 				bytes[pos+i] = 0;
 			}
-			length += count;
+			length = newLen;
 			changeFlag = true;
 			RaiseEventLengthChanged();
 		}

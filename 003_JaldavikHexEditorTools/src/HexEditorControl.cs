@@ -720,8 +720,12 @@ namespace Jaldavik.HexEditorTools
         // with 8 rows per block moves down 18 rows. Deltas under 120 scroll nothing because of
         // integer division.
         viewOrigin.Y -= e.Delta / 120 * (viewOptions.rowsPerBlock + 1);
+        // It stops where the scroll bar ends, and the bar follows.
+        if (viewOrigin.Y > vbar.Maximum - vbar.LargeChange + 1)
+            viewOrigin.Y = vbar.Maximum - vbar.LargeChange + 1;
         if (viewOrigin.Y < 0)
             viewOrigin.Y = 0;
+        vbar.Value = viewOrigin.Y;
             Invalidate();
         }
     }
@@ -736,7 +740,13 @@ namespace Jaldavik.HexEditorTools
         // Update presentation after radix or gap changed
         void UpdatePresentation()
         {
-            // Brushes and font are rebuilt on every view option or length change.
+            // Brushes and font are rebuilt on every view option or length change; the old ones are
+            // released first.
+            bgrBrush?.Dispose();
+            dragBrush?.Dispose();
+            caretBrush?.Dispose();
+            fontBrush?.Dispose();
+            font?.Dispose();
             bgrBrush = new SolidBrush(viewOptions.bgrColor);
             dragBrush = new SolidBrush(viewOptions.dragColor);
             caretBrush = new SolidBrush(viewOptions.caretColor);
@@ -744,7 +754,8 @@ namespace Jaldavik.HexEditorTools
             font = new Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.Monospace), viewOptions.fontSize, GraphicsUnit.Point);
             // A monospace font gives every character the width of "A". GenericTypographic measures
             // without the extra padding of the default format.
-            SizeF fontSize = CreateGraphics().MeasureString("A", font, 10, StringFormat.GenericTypographic);
+            using Graphics graphics = CreateGraphics();
+            SizeF fontSize = graphics.MeasureString("A", font, 10, StringFormat.GenericTypographic);
             pxCharHeight = (int)fontSize.Height;
             pxCharWidth = (int)fontSize.Width;
 
@@ -779,7 +790,7 @@ namespace Jaldavik.HexEditorTools
             // The height is in rows, not pixels: data rows, plus one separator row per block, plus
             // one spare block. For 1024 bytes at 16 per row and 8 rows per block: 64 + 8 + 8 = 80.
             docSize.Height = (int)(content.length / (uint)viewOptions.bytesPerRow);
-            docSize.Height += docSize.Height / viewOptions.rowsPerBlock;
+            if (viewOptions.rowsPerBlock != 0) { docSize.Height += docSize.Height / viewOptions.rowsPerBlock; }
             docSize.Height += viewOptions.rowsPerBlock;
             vbar.Maximum = docSize.Height;
 
@@ -966,6 +977,9 @@ namespace Jaldavik.HexEditorTools
                 viewOrigin.Y += vpRow;
                 Invalidate();
             }
+            // The scroll bar follows, where it reaches; past the document end the view still goes.
+            if (viewOrigin.Y <= vbar.Maximum)
+                vbar.Value = viewOrigin.Y;
         }
 
 

@@ -162,8 +162,9 @@ namespace Jaldavik.HexEditorTools
             }
 
             // Every block takes rowsPerBlock+1 rows, the last one being a separator. With 8 rows
-            // per block and 16 bytes per row, row 10 gives (10-1)*16 = 144.
-            return (row - row / (rowsPerBlock + 1)) * bytesPerRow;
+            // per block and 16 bytes per row, row 10 gives (10-1)*16 = 144. Without separators
+            // (rowsPerBlock 0) every row holds data.
+            return (row - (rowsPerBlock == 0 ? 0 : row / (rowsPerBlock + 1))) * bytesPerRow;
         }
         /// <summary>
         /// Convert a file position to a document row
@@ -173,7 +174,11 @@ namespace Jaldavik.HexEditorTools
         public int FilePosToDocRow(ulong filePos)
         {
             // Each block holds rowsPerBlock*bytesPerRow bytes, 128 with the defaults. A
-            // rowsPerBlock of 0 makes this zero, and the division below then throws.
+            // rowsPerBlock of 0 has no blocks and no separators, so the row follows directly.
+            if (rowsPerBlock == 0)
+            {
+                return (int)(filePos / (ulong)bytesPerRow);
+            }
             ulong bytesPerBlock = (ulong)(rowsPerBlock * bytesPerRow);
             ulong blocknum = filePos / bytesPerBlock;
             ulong blockpos = filePos - blocknum * bytesPerBlock;
@@ -223,7 +228,7 @@ namespace Jaldavik.HexEditorTools
         /// <returns></returns>
         public int Edit()
         {
-            var dlg = new EditViewOptions(this);
+            using var dlg = new EditViewOptions(this);
             // Runs as a modal dialog. The result is thrown away and the method always returns 0.
             dlg.ShowDialog();
             return 0;
