@@ -44,6 +44,10 @@ public class DialogTests
         {
             Bed.Field<TextBox>(insert, "editInsertItem").Text = "01 02";
             Bed.Field<TextBox>(insert, "editRepeat").Text = "3";
+            // A zero may be typed, as in a count of 10.
+            KeyPressEventArgs zero = new KeyPressEventArgs('0');
+            Bed.On(Bed.Field<TextBox>(insert, "editRepeat"), "OnKeyPress", zero);
+            Assert.False(zero.Handled);
             Bed.Field<TextBox>(insert, "editPos").Text = "1";
             Bed.Field<Button>(insert, "buttonInsert").PerformClick();
         }

@@ -10,6 +10,12 @@ namespace Jaldavik.HexEditorTools
       {
         components.Dispose();
       }
+      // A closed dialog no longer follows the editor's selection, and its registry key is released.
+      if (disposing)
+      {
+        hexEditorControl.selectionChanged -= HexEditorSelectionChanged;
+        regKey.Close();
+      }
       base.Dispose(disposing);
     }
 

@@ -166,7 +166,7 @@
        if (e.KeyChar > 32)
        {
          // It's a printable char
-         string legalString = rangeRadix == 10 ? "[0-9]" : "[0-9,A-F,a-f]";
+         string legalString = rangeRadix == 10 ? "[0-9]" : "[0-9A-Fa-f]";
          if (!Regex.IsMatch(e.KeyChar.ToString(), legalString))
            e.Handled = true;   // Discard the char
        }

@@ -10,6 +10,10 @@ namespace Jaldavik.HexEditorTools
       {
         components.Dispose();
       }
+      if (disposing)
+      {
+        regKey.Close();
+      }
       base.Dispose(disposing);
     }
 

@@ -188,7 +188,7 @@
            // It's a printable char
            string legalString;
            if (posRadix == 10) legalString = @"[0-9]";
-           else legalString = @"[0-9,A-F,a-f]";
+           else legalString = @"[0-9A-Fa-f]";
 
            if (!Regex.IsMatch(e.KeyChar.ToString(), legalString))
              e.Handled = true;   // Discard the char

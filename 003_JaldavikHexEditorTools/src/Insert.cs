@@ -193,7 +193,7 @@ namespace Jaldavik.HexEditorTools
 				}
 				else
 				{
-					allowedChars = @"[0-9,A-F,a-f]";
+					allowedChars = @"[0-9A-Fa-f]";
 				}
 
 				if (!System.Text.RegularExpressions.Regex.IsMatch(e.KeyChar.ToString(), allowedChars))
@@ -207,7 +207,7 @@ namespace Jaldavik.HexEditorTools
 		{
 			if (e.KeyChar > 32)  //space = 32
 			{
-				string allowedChars = @"[1-9]";
+				string allowedChars = @"[0-9]";
 
 				if (!System.Text.RegularExpressions.Regex.IsMatch(e.KeyChar.ToString(), allowedChars))
 				{
@@ -370,6 +370,7 @@ namespace Jaldavik.HexEditorTools
                 {
                     components.Dispose();
                 }
+                regKey.Close();
             }
 
             base.Dispose( disposing );
