@@ -44,7 +44,7 @@ namespace BedHexEditor
             // The fill-docked tab control is added before InitializeComponent adds the menu,
             // toolbar and status strip. That leaves it first in Controls, so it is laid out last
             // and fills only the space those bars leave.
-            CreateTabContol();
+            CreateTabControl();
 
             InitializeComponent();
 
@@ -76,7 +76,7 @@ namespace BedHexEditor
             PerformAction("ToggleRadix", null);
         }
 
-        private void CreateTabContol()
+        private void CreateTabControl()
         {
             tabControl = new CustomTabControl();
             tabControl.Dock = DockStyle.Fill;
@@ -117,10 +117,7 @@ namespace BedHexEditor
 
         private void EventClientSizeChanged(System.Object sender, System.EventArgs e)
         {
-            Control c;
             bool maximized;
-
-            c = (Control)sender;
 
             maximized = (this.WindowState == FormWindowState.Maximized);
             // Height and Width are stored only in Normal state, so a maximized or minimized size
@@ -174,7 +171,7 @@ namespace BedHexEditor
 
             ToolStripMenuItem toolStripItem = (ToolStripMenuItem)sender;
 
-            object tag = ((ToolStripMenuItem)sender).Tag;
+            object tag = toolStripItem.Tag;
             // Menu leaves without a tag are ignored silently, while toolbar items without one show
             // an error.
             if (tag == null)
@@ -271,8 +268,8 @@ namespace BedHexEditor
             if (hexEdit == null)
             {
                 statusRadix.Text = "";
-                statusPosition.Text = ""; ;
-                statusFilesize.Text = ""; ;
+                statusPosition.Text = "";
+                statusFilesize.Text = "";
                 return;
             }
 
