@@ -129,7 +129,7 @@ namespace Jaldavik.HexEditorTools
                 byte a = (byte) HexDigitToInt(digits[2 * i]);
                 byte b = (byte) HexDigitToInt(digits[2 * i + 1]);
                 // The high nibble comes first: digits "3" and "F" give 0x3F.
-                newArray[i] = (byte) ((byte) (a << 4) | b);
+                newArray[i] = (byte) ((a << 4) | b);
             }
 
             return newArray;

@@ -172,9 +172,9 @@ namespace Jaldavik.HexEditorTools
 		{
 			// Steps one row at a time, so near the start it stops at the last full row rather than
 			// wrapping. With 16 bytes per row and filePos 40, it stops at 8.
-			long jump = hexEditorControl.viewOptions.bytesPerRow;
-			for(int i=0;  i<hexEditorControl.viewOptions.rowsPerBlock  &&  filePos >= (ulong)jump;  i++) {
-				filePos -= (ulong)jump;
+			ulong jump = (ulong)hexEditorControl.viewOptions.bytesPerRow;
+			for(int i=0;  i<hexEditorControl.viewOptions.rowsPerBlock  &&  filePos >= jump;  i++) {
+				filePos -= jump;
 			}
 			hexEditorControl.RaiseEventPositionChanged();
 			hexEditorControl.Invalidate();

@@ -61,13 +61,13 @@ namespace Jaldavik.HexEditorTools
 		{
 			// Writing to a side file first means a failed write leaves the original untouched
 			// until the final swap.
-			string tFile = file + ".tmp";
-	  		File.Delete(tFile);
-			using FileStream fs = File.Open(tFile, FileMode.Create, FileAccess.Write, FileShare.None);
+			string tempFile = file + ".tmp";
+	  		File.Delete(tempFile);
+			using FileStream fs = File.Open(tempFile, FileMode.Create, FileAccess.Write, FileShare.None);
 			fs.Write(bytes, 0, Convert.ToInt32(length));
 			fs.Close();
 			File.Delete(file);
-			File.Move(tFile, file);
+			File.Move(tempFile, file);
 		}
 				
 		#region single byte content
@@ -118,20 +118,20 @@ namespace Jaldavik.HexEditorTools
 		
 		public void SetBytes(ulong pos, byte[] pattern)
 		{
-			uint length4 = (uint)pattern.Length;
-			if(pos + length4 >= size) {
-				ulong newBufferSize = pos + length4 + bufferReserve;
+			uint patternLength = (uint)pattern.Length;
+			if(pos + patternLength >= size) {
+				ulong newBufferSize = pos + patternLength + bufferReserve;
 				Array.Resize(ref bytes, (int)newBufferSize);
 				size = newBufferSize;
 			}
-			if(pos + length4 > length) {
-				length = pos + length4;
+			if(pos + patternLength > length) {
+				length = pos + patternLength;
 				// Listeners read length, so it has to be updated before the event.
 				RaiseEventLengthChanged();  // dies muss nach dem neuen setzen von length erfolgen!
 			}
-			Buffer.BlockCopy(pattern, 0, bytes, (int)pos, (int)length4);
+			Buffer.BlockCopy(pattern, 0, bytes, (int)pos, (int)patternLength);
 			changeFlag = true;
-			RaiseEventContentChanged(pos, pos+length4-1);
+			RaiseEventContentChanged(pos, pos+patternLength-1);
 		}
 		
 		/// <summary>
@@ -210,8 +210,8 @@ namespace Jaldavik.HexEditorTools
 				// Clamps so deleting past the end removes only up to the end.
 				count = length - pos;
 			}
-			ulong length2 = length - (pos + count);
-			Buffer.BlockCopy(bytes, (int)(pos+count), bytes, (int)pos, (int)length2);
+			ulong tailLength = length - (pos + count);
+			Buffer.BlockCopy(bytes, (int)(pos+count), bytes, (int)pos, (int)tailLength);
 			length -= count;
 			// The gap past the end must stay zero for SetByte, SetBytes and Fill.
 			Array.Clear(bytes, (int)length, (int)count);
@@ -246,10 +246,10 @@ namespace Jaldavik.HexEditorTools
 			}
 		}
 
-		private void RaiseEventContentChanged(ulong pos, ulong length)
+		private void RaiseEventContentChanged(ulong from, ulong to)
 		{
 			if(contentChanged != null) {
-				contentChanged(this, new ContentEventArgs(pos, length));
+				contentChanged(this, new ContentEventArgs(from, to));
 			}
 		}
 		

@@ -323,7 +323,7 @@ namespace Jaldavik.HexEditorTools
             }
 
             if ((bytes == null) || (bytes.Length == 0)) { return; }
-            int len = bytes.Length;
+            uint len = (uint)bytes.Length;
             // The start is captured before Delete(), because Delete() resets the selection to
             // 0..0.
             UInt64 pos = (selection.state == Selection.State.None) ? caret.filePos : selection.from;
@@ -335,9 +335,9 @@ namespace Jaldavik.HexEditorTools
 
             // Insert opens a gap of len bytes, then SetBytes overwrites it. The caret ends just
             // after the pasted data.
-            content.Insert(pos, (uint)len);
+            content.Insert(pos, len);
             content.SetBytes(pos, bytes);
-            caret.SetPosition(pos + (uint)len);
+            caret.SetPosition(pos + len);
         }
 
 
@@ -535,7 +535,6 @@ namespace Jaldavik.HexEditorTools
         // Control size changed
         void ControlSizeChanged(object sender, EventArgs e)
         {
-            var c = ((Control)sender);
             // One page is the number of whole rows below the top padding.
             vbar.LargeChange = (ClientSize.Height - viewOptions.pxTopPadding) / pxCharHeight;
             hbar.LargeChange = ClientSize.Width;
@@ -656,7 +655,6 @@ namespace Jaldavik.HexEditorTools
 
         void KeyHandler(object sender, KeyEventArgs e)
         {
-            Keys key = e.KeyCode;
         }
 
 
@@ -825,14 +823,14 @@ namespace Jaldavik.HexEditorTools
         {
             e.Graphics.SetClip(e.ClipRectangle);
 
-            Rectangle rr = e.ClipRectangle;
-            e.Graphics.FillRectangle(bgrBrush, rr.Left, rr.Top, rr.Width, rr.Height);
+            Rectangle clip = e.ClipRectangle;
+            e.Graphics.FillRectangle(bgrBrush, clip.Left, clip.Top, clip.Width, clip.Height);
             // Rows are painted at document x, shifted by the horizontal scroll as in GetMouseState.
             e.Graphics.TranslateTransform(-viewOrigin.X, 0);
 
             // Partly visible rows at the top and bottom of the clip are painted too.
-            int row = ClientPxToDocRow(rr.Top);
-            int lastRow = ClientPxToDocRow(rr.Bottom);
+            int row = ClientPxToDocRow(clip.Top);
+            int lastRow = ClientPxToDocRow(clip.Bottom);
 
             while (row <= lastRow)
             {
@@ -852,8 +850,8 @@ namespace Jaldavik.HexEditorTools
             int y = (row - viewOrigin.Y) * pxCharHeight + viewOptions.pxTopPadding;			// Pixel row in CLIENT area
 
             // Paint Position
-            string pr = String.Format(positionFormat, pos);		// position text for this row
-            e.Graphics.DrawString(pr, font, fontBrush, xPosStart, y);
+            string positionText = String.Format(positionFormat, pos);
+            e.Graphics.DrawString(positionText, font, fontBrush, xPosStart, y);
 
             // Paint Hex
             RectangleF s = new RectangleF();

@@ -341,7 +341,7 @@ namespace Jaldavik.HexEditorTools
 
         #region Insert
         //-----------------------------------------------------------------------------------------------
-        private void buttonFill_Click(object sender, EventArgs e)
+        private void buttonInsert_Click(object sender, EventArgs e)
         {
             byte[] item = ByteCodec.StringToByteArray(insertItem, insertCode);
 
@@ -531,7 +531,7 @@ namespace Jaldavik.HexEditorTools
             resources.ApplyResources( this.buttonInsert, "buttonInsert" );
             this.buttonInsert.Name = "buttonInsert";
             this.buttonInsert.UseVisualStyleBackColor = true;
-            this.buttonInsert.Click += new System.EventHandler( this.buttonFill_Click );
+            this.buttonInsert.Click += new System.EventHandler( this.buttonInsert_Click );
             // 
             // Insert
             // 
