@@ -1,6 +1,6 @@
 /* Stand-in for the maker's native library jaldavik32.dll, which cannot be had. The about box
  * writes the fields it is given to standard output instead of showing a window; the licence
- * calls always refuse (LicenseType Nil). Built by 002_JaldavikNet into libjaldavik32.so. */
+ * calls always refuse (LicenseType Nil). Built by Jaldavik.Net into libjaldavik32.so. */
 #include <stdio.h>
 
 static const char *text(const char *s) { return s ? s : ""; }
